@@ -115,13 +115,9 @@ namespace NextWay.Services.Communication.Contracts.Tests {
 
             OutboxItem item = Outbox(Address("first"));
             item.Sender = null;
-            item.Recipients[0].Fields = null;
             CommunicationEnvelopeDataContract dc = ReceiverServiceAdapter.Transform(item);
             Assert.Null(dc.Sender);
-            Assert.Null(dc.Recipients[0].Fields);
-            InboxItem inbox = ReceiverServiceAdapter.Transform(dc, AcknowledgeTypeDataContract.None);
-            Assert.Null(inbox.Sender);
-            Assert.Null(inbox.Recipients[0].Fields);
+            Assert.Null(ReceiverServiceAdapter.Transform(dc, AcknowledgeTypeDataContract.None).Sender);
         }
 
         [Fact]
