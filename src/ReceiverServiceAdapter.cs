@@ -144,9 +144,9 @@ namespace NextWay.Services.Communication.Contracts
             if (dcs != null && dcs.Count > 0)
             {
                 rslt = new EntityList<CommunicationAddress>();
-                foreach (CommunicationAddressEnvelopeDataContract ent in dcs)
+                foreach (CommunicationAddressEnvelopeDataContract dc in dcs)
                 {
-                    rslt.Add(Transform(ent));
+                    rslt.Add(Transform(dc));
                 }
             }
 
