@@ -172,7 +172,7 @@ namespace NextWay.Services.Communication.Contracts
         /// </summary>
         private static CommunicationEnvelope ExportToEnvelope(OutboxItem item)
         {
-            CommunicationEnvelope rslt = new CommunicationEnvelope()
+            return new CommunicationEnvelope()
             {
                 GlobalIdentifier = item.GlobalIdentifier,
                 CompanyCode = item.CompanyCode,
@@ -183,8 +183,6 @@ namespace NextWay.Services.Communication.Contracts
                 ContentClassName = item.ContentClassName,
                 Priority = item.Priority,
             };
-
-            return rslt;
         }
     }
 }
